@@ -25,6 +25,7 @@ public static class Player {
 	public static void Start(string scene) {
 		Screen.SetResolution(1280, 720, false, 60);
 		Time.timeScale = 1;
+		Time.time = 0;
 		AudioListener.volume = 1;
 		Input.pressed = Input.released = false;
 		Application.opened.Clear();
@@ -51,7 +52,7 @@ public static class Player {
 				Input.pressed = true;
 				Frames(1);
 				Input.released = true;
-				Frames(1);
+				Frames(2);
 				break;
 			case "drag":
 				Vector3 from = Point(words, 1), to = Point(words, 2);
@@ -63,7 +64,7 @@ public static class Player {
 					Frames(1);
 				}
 				Input.released = true;
-				Frames(1);
+				Frames(2);
 				break;
 			case "wait":
 				Frames((int)(float.Parse(words[1], CultureInfo.InvariantCulture) * 60));

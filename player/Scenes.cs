@@ -88,8 +88,8 @@ public static class Scenes {
 		cam.transform.position = new Vector3(xs[0], 2, 24.03f);
 		for (int i = 0; i < 5; i++) {
 			GameObject truck = new GameObject("truck_" + (i + 1));
-			truck.transform.position = new Vector3(xs[i], 2, 30);
-			truck.AddComponent<BoxCollider>().size = new Vector3(4, 3, 6);
+			truck.transform.position = new Vector3(xs[i], 1, 30);
+			truck.AddComponent<BoxCollider>().size = new Vector3(3, 2, 6);
 		}
 		new GameObject("UpgradeController").AddComponent<UpgradeController>().cam = cam.AddComponent<Camera>();
 	}

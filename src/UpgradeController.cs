@@ -118,9 +118,8 @@ public class UpgradeController : MonoBehaviour {
 	}	
 	
 	/// <summary>
-	/// Sets the status text for the truck at index (0 to 4). A later check overrides an earlier
-	/// one: for trucks 2 to 5, the ownership test always replaces SELECTED with AVAILABLE, BUY or
-	/// LOCKED.
+	/// Sets the status text for the truck at index (0 to 4): SELECTED for the chosen truck, else
+	/// AVAILABLE, BUY or LOCKED by ownership and coins.
 	/// </summary>
 	void checkAndUpdateStatus(int index)
 	{
@@ -138,7 +137,7 @@ public class UpgradeController : MonoBehaviour {
 				statusbutton.text = "SELECTED";
 			
 			// Ownership is a threshold: buying truck 4 makes trucks 2 and 3 count as owned too.
-			if(savedtruck >= 2)
+			else if(savedtruck >= 2)
 				statusbutton.text = "AVAILABLE";
 			else if(GameController.COINSCOLLECTED >= truck2cost)
 				statusbutton.text = "BUY";
@@ -151,7 +150,7 @@ public class UpgradeController : MonoBehaviour {
 			if(Upgrade.truckNo == 3)
 				statusbutton.text = "SELECTED";
 			
-			if(savedtruck >= 3)
+			else if(savedtruck >= 3)
 				statusbutton.text = "AVAILABLE";
 			else if(GameController.COINSCOLLECTED >= truck3cost)
 				statusbutton.text = "BUY";
@@ -165,7 +164,7 @@ public class UpgradeController : MonoBehaviour {
 			if(Upgrade.truckNo == 4)
 				statusbutton.text = "SELECTED";
 			
-			if(savedtruck >= 4)
+			else if(savedtruck >= 4)
 				statusbutton.text = "AVAILABLE";
 			else if(GameController.COINSCOLLECTED >= truck4cost)
 				statusbutton.text = "BUY";
@@ -179,7 +178,7 @@ public class UpgradeController : MonoBehaviour {
 			if(Upgrade.truckNo == 5)
 				statusbutton.text = "SELECTED";
 			
-			if(savedtruck >= 5)
+			else if(savedtruck >= 5)
 				statusbutton.text = "AVAILABLE";
 			else if(GameController.COINSCOLLECTED >= truck5cost)
 				statusbutton.text = "BUY";
