@@ -92,12 +92,18 @@ public static class Player {
 		Dictionary<string, string> state = new Dictionary<string, string>();
 		state["scene"] = Application.loadedLevelName;
 		state["time scale"] = Time.timeScale.ToString();
+		state["fullscreen"] = Screen.fullScreen.ToString();
 		foreach (GameObject go in Engine.Objects.Where(o => o.activeInHierarchy)) {
-			if (go.guiTexture != null && go.guiTexture.enabled) state["shown " + go.name] = "yes";
+			if (go.guiTexture != null && go.guiTexture.enabled && OnScreen(go.guiTexture)) state["shown " + go.name] = "yes";
 			if (go.guiText != null) state["text " + go.name] = go.guiText.text;
 		}
 		foreach (KeyValuePair<string, string> pref in PlayerPrefs.All()) state["pref " + pref.Key] = pref.Value;
 		return state;
+	}
+
+	static bool OnScreen(GUITexture texture) {
+		Rect r = texture.GetScreenRect();
+		return texture.color.a > 0 && r.x < Screen.width && r.x + r.width > 0 && r.y < Screen.height && r.y + r.height > 0;
 	}
 
 	static string Show() {
