@@ -7,6 +7,8 @@ using System.Globalization;
 using System.Linq;
 
 public static class Player {
+	static int loads;
+
 	public static void Main(string[] args) {
 		Start(args.Length > 0 ? args[0] : "promo");
 		Console.WriteLine("scene: " + Application.loadedLevelName);
@@ -29,7 +31,10 @@ public static class Player {
 		AudioListener.volume = 1;
 		Input.pressed = Input.released = false;
 		Application.opened.Clear();
-		Engine.sceneBuilder = Scenes.Build;
+		Engine.sceneBuilder = name => {
+			loads++;
+			Scenes.Build(name);
+		};
 		Engine.Load(scene);
 		Frames(1);
 	}
@@ -46,6 +51,7 @@ public static class Player {
 		string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return "";
 		Dictionary<string, string> before = State();
+		int loaded = loads;
 		switch (words[0]) {
 			case "click":
 				Input.mousePosition = Point(words, 1);
@@ -77,7 +83,7 @@ public static class Player {
 				return "commands: click NAME | click X Y | drag NAME TO | wait SECONDS | show | prefs | quit\n";
 		}
 		Dictionary<string, string> after = State();
-		if (before["scene"] != after["scene"]) return "scene: " + before["scene"] + " -> " + after["scene"] + "\n";
+		if (loads != loaded) return "scene: " + before["scene"] + " -> " + after["scene"] + "\n";
 		string changed = "";
 		foreach (string key in before.Keys.Union(after.Keys)) {
 			string was, now;
