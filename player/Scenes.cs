@@ -36,8 +36,9 @@ public static class Scenes {
 
 	// a logo that no script places
 	static void Logo(string name) {
-		Texture(name).guiTexture.pixelInset = new Rect(0, 0, 150, 80);
-		GameObject.Find(name).transform.position = new Vector3(0.15f, 0.88f, 1);
+		GameObject logo = Texture(name);
+		logo.guiTexture.pixelInset = new Rect(0, 0, 150, 80);
+		logo.transform.position = new Vector3(0.15f, 0.88f, 1);
 	}
 
 	static GameObject Body(string name, Vector3 position, Vector3 size, bool kinematic) {
@@ -107,10 +108,6 @@ public static class Scenes {
 		new GameObject("FreeCashScript").AddComponent<FreeCashScript>();
 	}
 
-	static AudioSource Speaker(GameObject go) {
-		return go.AddComponent<AudioSource>();
-	}
-
 	// the road runs along +z: the truck waits after StartPoint with the cars and their hands behind it, coins,
 	// checkpoints and a wall stand on the way to EndPoint, and path is the ground below
 	static void Level() {
@@ -122,8 +119,9 @@ public static class Scenes {
 		Texts("timertext", "TotalScore", "LevelScore", "Coins");
 		new GameObject("StartPoint").transform.position = Vector3.zero;
 		new GameObject("EndPoint").transform.position = new Vector3(0, 0, 120);
-		new GameObject("path").AddComponent<BoxCollider>().size = new Vector3(30, 2, 160);
-		GameObject.Find("path").transform.position = new Vector3(0, -2, 50);
+		GameObject path = new GameObject("path");
+		path.transform.position = new Vector3(0, -2, 50);
+		path.AddComponent<BoxCollider>().size = new Vector3(30, 2, 160);
 
 		GameObject truck = Body("TRUCK", new Vector3(0, 0, 10), new Vector3(3, 3, 10), false);
 		truck.GetComponent<BoxCollider>().center = new Vector3(0, 1.5f, 0);
@@ -158,7 +156,7 @@ public static class Scenes {
 		cam.AddComponent<SmoothFollow>().target = truck.transform;
 
 		GameController game = new GameObject("GameController").AddComponent<GameController>();
-		Speaker(game.gameObject);
+		game.gameObject.AddComponent<AudioSource>();
 		game.preplaysound = new AudioClip("preplay", 30);
 		game.playbg = new AudioClip("playbg", 60);
 		game.crashsound = new AudioClip("crash", 2);
@@ -183,11 +181,11 @@ public static class Scenes {
 			coin.AddComponent<CoinRotationAndCollect>();
 		}
 		PlayCoinSound coins = new GameObject("CoinSound").AddComponent<PlayCoinSound>();
-		Speaker(coins.gameObject);
+		coins.gameObject.AddComponent<AudioSource>();
 		coins.coinsound = new AudioClip("coin", 0.5f);
 		new GameObject("ShareFact").AddComponent<ShareFactScript>();
 		GameObject bird = new GameObject("bird");
-		Speaker(bird);
+		bird.AddComponent<AudioSource>();
 		bird.AddComponent<JBird>().sounds = new[] { new AudioClip("bird_1", 2), new AudioClip("bird_2", 2) };
 
 		JFinish finish = new GameObject("finish").AddComponent<JFinish>();
