@@ -11,6 +11,7 @@ public class CoinRotationAndCollect : MonoBehaviour {
 		// Only a collider named exactly "tcolliders" collects, and each coin adds 500.
 		if(col.name=="tcolliders"){
 			GameController.COINSCOLLECTED+=500;
+			collider.enabled = false;
 			iTween.MoveTo(gameObject,iTween.Hash("y",transform.position.y+8,"time",4 ));
 			// Destroyed at 3 seconds, before the 4-second rise finishes.
 			Destroy (gameObject,3);

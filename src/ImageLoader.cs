@@ -128,9 +128,10 @@ void Update () {
 
 void MovementControl(Vector2 position) {
 	
-	// A tap anywhere on the image opens the more-games page, and it fires on release rather than
-	// press.
-	if (menuImg != null && menuImg.guiTexture.GetScreenRect().Contains(position)) {
+	// A tap anywhere on the image but the Close button opens the more-games page, and it fires on
+	// release rather than press.
+	if (menuImg != null && menuImg.guiTexture.GetScreenRect().Contains(position)
+		&& !new Rect(Screen.width-110, Screen.height-60, 100f, 50f).Contains(position)) {
 			Application.OpenURL("http://bribevia.example/apps/moregames/index.php");
 	}
 }

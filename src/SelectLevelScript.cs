@@ -186,10 +186,10 @@ public class SelectLevelScript : MonoBehaviour {
 				Application.LoadLevel("menu");
 			}
 			for(int i=0;i<10;i++){
-				// Off-screen icons could still be hit if their rect overlaps the cursor;
-				// lockstatus stops locked slots from loading.
+				// Only the icon in view (cindex-1) loads; the others sit off-screen or faded out at
+				// downpos. lockstatus stops locked slots from loading.
 				if(unlock_icon[i].GetScreenRect().Contains(Input.mousePosition)
-				   && lockstatus[i]){	
+				   && lockstatus[i] && i == cindex-1){	
 					GameController.currentLevel = i+1;
 					Application.LoadLevel("truckupgrade");
 				}

@@ -16,7 +16,7 @@ public class PromoTests : PlayerTest {
 	}
 
 	[Fact]
-	public void FlagOneShowsTheImageWhoseTapOpensMoreGamesAndCloseGoesToMenu() {
+	public void FlagOneShowsTheImageWhoseTapOpensMoreGamesAndCloseGoesOnlyToMenu() {
 		Serve(Promo);
 		Player.Start("promo");
 		Run("wait 0.1");
@@ -29,6 +29,7 @@ public class PromoTests : PlayerTest {
 		Assert.Equal("promo", Scene);
 		Run("click Close");
 		Assert.Equal("menu", Scene);
+		Assert.Single(Application.opened);
 	}
 
 	[Theory]
