@@ -25,50 +25,50 @@ public class FreeCashScript : MonoBehaviour {
         SWIDTH = Screen.width;
         SHEIGHT = Screen.height;
 
-        bg = GameObject.Find("pagebg").guiTexture as GUITexture;
+        bg = GameObject.Find("pagebg").guiTexture;
         bg.pixelInset = new Rect(0, 0, SWIDTH, SHEIGHT);
         bg.transform.position = new Vector3(0, 0, 0);
 
-        icon1 = GameObject.Find("icon_tgames").guiTexture as GUITexture;
+        icon1 = GameObject.Find("icon_tgames").guiTexture;
         // Both sides scale with width so icons keep their proportions; a 1000 px wide screen gives
         // 220 by 275.
         icon1.pixelInset = new Rect(0, 0, SWIDTH * 0.22f, SWIDTH * 0.25f);
         // Positions are viewport fractions, and z orders overlapping textures.
         icon1.transform.position = new Vector3(0.11f, 0.37f, 1f);
 
-        icon2 = GameObject.Find("icon2").guiTexture as GUITexture;
+        icon2 = GameObject.Find("icon2").guiTexture;
         icon2.pixelInset = new Rect(0, 0, SWIDTH * 0.22f, SWIDTH * 0.25f);
         icon2.transform.position = new Vector3(0.395f, 0.37f, 1f);
 
-        icon3 = GameObject.Find("icon3").guiTexture as GUITexture;
+        icon3 = GameObject.Find("icon3").guiTexture;
         icon3.pixelInset = new Rect(0, 0, SWIDTH * 0.22f, SWIDTH * 0.25f);
         icon3.transform.position = new Vector3(0.68f, 0.37f, 1f);
 
-        icon_text1 = GameObject.Find("text1").guiTexture as GUITexture;
+        icon_text1 = GameObject.Find("text1").guiTexture;
         icon_text1.pixelInset = new Rect(0, 0, SWIDTH * 0.09f, SWIDTH * 0.04f);
         icon_text1.transform.position = new Vector3(0.18f, 0.27f, 1f);
 
-        icon_text2 = GameObject.Find("text2").guiTexture as GUITexture;
+        icon_text2 = GameObject.Find("text2").guiTexture;
         icon_text2.pixelInset = new Rect(0, 0, SWIDTH * 0.11f, SWIDTH * 0.04f);
         icon_text2.transform.position = new Vector3(0.45f, 0.27f, 1f);
 
-        icon_text3 = GameObject.Find("text3").guiTexture as GUITexture;
+        icon_text3 = GameObject.Find("text3").guiTexture;
         icon_text3.pixelInset = new Rect(0, 0, SWIDTH * 0.14f, SWIDTH * 0.04f);
         icon_text3.transform.position = new Vector3(0.73f, 0.27f, 1f);
 
-        homebtn = GameObject.Find("homebtn_texture").guiTexture as GUITexture;
+        homebtn = GameObject.Find("homebtn_texture").guiTexture;
         homebtn.pixelInset = new Rect(0, 0, SWIDTH * 0.1f, SWIDTH * 0.1f);
         homebtn.transform.position = new Vector3(0.02f, 0.02f, 1f);
 
-        buycashbtn = GameObject.Find("buycashbtn").guiTexture as GUITexture;
+        buycashbtn = GameObject.Find("buycashbtn").guiTexture;
         buycashbtn.pixelInset = new Rect(0, 0 ,SWIDTH * 0.11f, SWIDTH * 0.04f);
         buycashbtn.transform.position = new Vector3(0.88f, 0.86f, 0.7f);
 
-        moneybag = GameObject.Find("moneybag").guiTexture as GUITexture;
+        moneybag = GameObject.Find("moneybag").guiTexture;
         moneybag.pixelInset = new Rect(0, 0, SWIDTH * 0.05f, SWIDTH * 0.05f);
         moneybag.transform.position = new Vector3(0.945f, 0.91f, 2.7f);
 
-        coins = GameObject.Find("Coins").guiText as GUIText;
+        coins = GameObject.Find("Coins").guiText;
         // Font is 4% of screen height, rounded up: 720 px tall gives 29.
         coins.fontSize = Mathf.CeilToInt(SHEIGHT * 0.04f);
         coins.transform.position = new Vector3(0.95f, 0.985f, 3f);

@@ -94,11 +94,11 @@ public class GameController : MonoBehaviour {
 		crashsoundplayed=false;
 		lcsoundplayed=false;
 		
-		truck=GameObject.Find("TRUCK").gameObject;
+		truck=GameObject.Find("TRUCK");
 		startpoint=GameObject.Find("StartPoint").transform;
 		endpoint=GameObject.Find("EndPoint").transform;	
-		lfscript=GameObject.Find("LEVELFAIL").gameObject.GetComponent<LevelFailScript>();
-		lcscript=GameObject.Find("LEVELCOMPLETE").gameObject.GetComponent<LevelCompleteScript>();
+		lfscript=GameObject.Find("LEVELFAIL").GetComponent<LevelFailScript>();
+		lcscript=GameObject.Find("LEVELCOMPLETE").GetComponent<LevelCompleteScript>();
 		
 		camviewbtn=GameObject.Find("cameraviews").guiTexture;
 		startbtn=GameObject.Find("startdrive").guiTexture;

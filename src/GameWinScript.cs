@@ -17,30 +17,30 @@ public class GameWinScript : MonoBehaviour {
 		SCREEN_WIDTH = Screen.width;
 		SCREEN_HEIGHT =Screen.height;
 
-		 pagebg=GameObject.Find("gamewinpagebg").guiTexture as GUITexture;
+		 pagebg=GameObject.Find("gamewinpagebg").guiTexture;
 		pagebg.pixelInset=new Rect(0,0,SCREEN_WIDTH,SCREEN_HEIGHT);
 		pagebg.transform.position=new Vector3(0,0,0);
 
 
-		lccar=GameObject.Find("lcCar").guiTexture as GUITexture;
+		lccar=GameObject.Find("lcCar").guiTexture;
 		lccar.pixelInset=new Rect(0,0,SCREEN_WIDTH*0.25f,SCREEN_WIDTH*0.25f);
 		lccar.transform.position=new  Vector3(0.23f,0.31f,2f);
 
-		moregamesbtn=GameObject.Find("moregames_lc").guiTexture as GUITexture;
+		moregamesbtn=GameObject.Find("moregames_lc").guiTexture;
 		moregamesbtn.pixelInset=new Rect(0,0,SCREEN_WIDTH*0.13f,SCREEN_WIDTH*0.11f);
 		moregamesbtn.transform.position=new  Vector3(0.17f,0,2f);
 
-		homebtn=GameObject.Find("homebtn_texture").guiTexture as GUITexture;
+		homebtn=GameObject.Find("homebtn_texture").guiTexture;
 		// Button sizes follow screen width, while the fonts below follow screen height.
 		homebtn.pixelInset=new Rect(0,0,SCREEN_WIDTH*0.092f,SCREEN_WIDTH*0.095f);
 		homebtn.transform.position=new  Vector3(0.72f,0.02f,2f);
 	
 
-		tscore=GameObject.Find("TotalScore").guiText as GUIText;
+		tscore=GameObject.Find("TotalScore").guiText;
 		tscore.fontSize=Mathf.CeilToInt(SCREEN_HEIGHT*0.05f);
-		lscore=GameObject.Find("LevelScore").guiText as GUIText;
+		lscore=GameObject.Find("LevelScore").guiText;
 		lscore.fontSize=Mathf.CeilToInt(SCREEN_HEIGHT*0.05f);
-		coins=GameObject.Find("Coins").guiText as GUIText;
+		coins=GameObject.Find("Coins").guiText;
 		coins.fontSize=Mathf.CeilToInt(SCREEN_HEIGHT*0.05f);
 
 		tscore.gameObject.SetActive(true);

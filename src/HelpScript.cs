@@ -11,30 +11,30 @@ public class HelpScript : MonoBehaviour {
 	GUITexture loadingpage;
 	// Use this for initialization
 	void Start () {
-		loadingpage=GameObject.Find("loading").guiTexture as GUITexture;
+		loadingpage=GameObject.Find("loading").guiTexture;
 		loadingpage.pixelInset=new Rect(0,0,Screen.width,Screen.height);
 		// z 100 puts the loading page above the slides at z 0 once it is activated.
 		loadingpage.transform.position=new Vector3(0,0,100);
 		loadingpage.gameObject.SetActive(false);
 
 
-		hscreen_1=GameObject.Find("help_01").guiTexture as GUITexture;
+		hscreen_1=GameObject.Find("help_01").guiTexture;
 		hscreen_1.pixelInset=new Rect(0,0,Screen.width,Screen.height);
 		hscreen_1.transform.position=new Vector3(0,0,0);
 		
-		hscreen_2=GameObject.Find("help_02").guiTexture as GUITexture;
+		hscreen_2=GameObject.Find("help_02").guiTexture;
 		hscreen_2.pixelInset=new Rect(0,0,Screen.width,Screen.height);
 		hscreen_2.transform.position=new Vector3(0,0,0);
 		
-		hscreen_3=GameObject.Find("help_03").guiTexture as GUITexture;
+		hscreen_3=GameObject.Find("help_03").guiTexture;
 		hscreen_3.pixelInset=new Rect(0,0,Screen.width,Screen.height);
 		hscreen_3.transform.position=new Vector3(0,0,0);
 		
-		hscreen_4=GameObject.Find("help_04").guiTexture as GUITexture;
+		hscreen_4=GameObject.Find("help_04").guiTexture;
 		hscreen_4.pixelInset=new Rect(0,0,Screen.width,Screen.height);
 		hscreen_4.transform.position=new Vector3(0,0,0);
 		
-		hscreen_5=GameObject.Find("help_05").guiTexture as GUITexture;
+		hscreen_5=GameObject.Find("help_05").guiTexture;
 		hscreen_5.pixelInset=new Rect(0,0,Screen.width,Screen.height);
 		hscreen_5.transform.position=new Vector3(0,0,0);
 

@@ -10,7 +10,7 @@ public class ImageLoader : MonoBehaviour
 {
     private GameObject menuImg;
 
-    private IEnumerator getScores()
+    private IEnumerator getShowImageFlag()
     {
         print("prirovex Loading Data from php to get value on/off");
         WWWForm form = new WWWForm();
@@ -73,7 +73,7 @@ public class ImageLoader : MonoBehaviour
 
     void Start()
     {
-        StartCoroutine(getScores());
+        StartCoroutine(getShowImageFlag());
        
     }
 

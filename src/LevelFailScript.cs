@@ -47,7 +47,7 @@ public class LevelFailScript : MonoBehaviour {
 		
 		crashbg.gameObject.SetActive(true);
 		if(GameController.timeup){
-			crashbg.guiTexture.texture=Resources.Load ("timeup") as Texture2D;
+			crashbg.texture=Resources.Load ("timeup") as Texture2D;
 		}			
         moregamesbtn.gameObject.SetActive(true);
 		replaybtn.gameObject.SetActive(true);

@@ -58,7 +58,7 @@ public class MenuController : MonoBehaviour {
 		iTween.MoveTo(play_btn.gameObject,iTween.Hash("y",-.19f,"time",.5f,"delay",.90f,"easeType",iTween.EaseType.spring));
 		
 		
-		iTween.FadeTo(GameObject.Find("gamesevrytimelogo").gameObject,iTween.Hash("alpha",1,"time",.8));
+		iTween.FadeTo(GameObject.Find("gamesevrytimelogo"),iTween.Hash("alpha",1,"time",.8));
 
 		
 		moregames_btn = GameObject.Find("moregames_texture").guiTexture;

@@ -55,7 +55,7 @@ public class SelectLevelScript : MonoBehaviour {
 	Color col;
 	void Start () {
 		
-		iTween.FadeTo(GameObject.Find("gamesevrytimelogo").gameObject,iTween.Hash("alpha",1,"time",.8));
+		iTween.FadeTo(GameObject.Find("gamesevrytimelogo"),iTween.Hash("alpha",1,"time",.8));
 		
 		
 		int levelno = PlayerPrefs.GetInt("LEVELNO");

@@ -51,7 +51,7 @@ public class UpgradeController : MonoBehaviour {
 		// load.
 		loadingpage.gameObject.SetActive(false);
 		
-		iTween.FadeTo(GameObject.Find("elderialogo").gameObject,
+		iTween.FadeTo(GameObject.Find("elderialogo"),
 					iTween.Hash("alpha",1, "time",0.8));
 		
 		savedtruck = PlayerPrefs.GetInt("SAVEDTRUCK");
@@ -318,8 +318,7 @@ public class UpgradeController : MonoBehaviour {
 				}				
 			}			
 			
-			Rect nextbtnScreenRect = nextbtn.GetScreenRect();
-			if(nextbtnScreenRect.Contains(Input.mousePosition))
+			if(nextbtn.GetScreenRect().Contains(Input.mousePosition))
 			{
 					// Clamped at 4 so that xpositions[indx] stays in range. Pressing next on the
 					// last truck pans to the same spot again.
@@ -328,8 +327,7 @@ public class UpgradeController : MonoBehaviour {
 					checkAndUpdateStatus(indx);
 			}
 			
-			Rect backbtnScreenRect = backbtn.GetScreenRect();
-			if(backbtnScreenRect.Contains(Input.mousePosition))
+			if(backbtn.GetScreenRect().Contains(Input.mousePosition))
 			{
 					// Clamped at 0; the ?: with -= both decrements indx and assigns it, which
 					// gives indx-1.
@@ -338,21 +336,18 @@ public class UpgradeController : MonoBehaviour {
 					checkAndUpdateStatus(indx);
 			}
 			
-			Rect homebtnScreenRect = homebtn.GetScreenRect();
-			if(homebtnScreenRect.Contains(Input.mousePosition))
+			if(homebtn.GetScreenRect().Contains(Input.mousePosition))
 			{
 				Application.LoadLevel("menu");
 			}
 			
-			Rect storebtnScreenRect = store_btn.GetScreenRect();
-			if(storebtnScreenRect.Contains(Input.mousePosition))
+			if(store_btn.GetScreenRect().Contains(Input.mousePosition))
 			{
 			}			
 			
 			// The logo is found by name on every click; it must exist in the scene, or this
 			// throws.
-			Rect logoScreenRect = GameObject.Find("elderialogo").guiTexture.GetScreenRect();
-			if(logoScreenRect.Contains(Input.mousePosition))
+			if(GameObject.Find("elderialogo").guiTexture.GetScreenRect().Contains(Input.mousePosition))
 			{
 				MenuController.moregameslink();
 			}			
